@@ -189,9 +189,8 @@ namespace VstupniTest
 
             for (int i = 0; i < N; ++i)
             {
-                // Points start at one angle step past zero, so the last point lands on (radius,
-                // 0), the start position.
-                degree =(i+1) * angle;
+                // Points start at angle zero, so point 0 lands on (radius, 0), the start position.
+                degree =i * angle;
                 double x = radius * Math.Cos(degree);
                 double y = radius * Math.Sin(degree);
                 // Truncation toward zero can shift a point by up to one pixel.

@@ -11,13 +11,12 @@ namespace VstupniTest
     // Program keeps static state, so its tests stay in this one class and never run in parallel.
     public class ProgramTests
     {
-        // Starts the program the way its user does, on a file of the given numbers, hands its
-        // window to check on the window's own thread, then closes it and waits for the end.
-        static void Run(int[] numbers, Action<Window> check)
+        // Starts the program the way its user does, on a file of the given numbers; takes what the
+        // window holds for each number, clicking Next in between, then closes the window.
+        static List<(List<Line> lines, string draws, string moves)> Run(params int[] numbers)
         {
             string input = Path.GetTempFileName();
             File.WriteAllLines(input, numbers.Select(n => n.ToString()));
-            Exception failure = null;
             Thread thread = new Thread(() => typeof(Control).Assembly.EntryPoint.Invoke(null, new object[] { new[] { input } }));
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -28,29 +27,53 @@ namespace VstupniTest
                 window = Application.OpenForms.OfType<Window>().FirstOrDefault();
             }
             Assert.NotNull(window);
+            var drawings = new List<(List<Line> lines, string draws, string moves)>();
             window.Invoke(new Action(() =>
             {
-                try { check(window); }
-                catch (Exception e) { failure = e; }
+                for (int i = 0; i < numbers.Length; i++)
+                {
+                    if (i > 0) window.nextButton.PerformClick();
+                    drawings.Add((new List<Line>(window.lines), window.drawCountLabel.Text, window.moveCountLabel.Text));
+                }
                 window.Close();
             }));
             Assert.True(thread.Join(10000), "closing the window ends the program");
             File.Delete(input);
-            if (failure != null) throw failure;
+            return drawings;
         }
 
         [Fact]
         public void StartDrawsFirstNumberAndNextDrawsTheNext()
         {
-            Run(new[] { 5, 6 }, window =>
-            {
-                Assert.Equal(10, window.lines.Count);
-                Assert.Equal("Draw count: 10", window.drawCountLabel.Text);
-                Assert.Equal("Move count: 0", window.moveCountLabel.Text);
-                window.nextButton.PerformClick();
-                Assert.Equal(15, window.lines.Count);
-                Assert.Equal("Draw count: 15", window.drawCountLabel.Text);
-            });
+            var drawings = Run(5, 6);
+            Assert.Equal(10, drawings[0].lines.Count);
+            Assert.Equal("Draw count: 10", drawings[0].draws);
+            Assert.Equal("Move count: 0", drawings[0].moves);
+            Assert.Equal(15, drawings[1].lines.Count);
+            Assert.Equal("Draw count: 15", drawings[1].draws);
+        }
+
+        // Each pair of the N points, as the window holds them (y negated), is joined exactly once.
+        static void AssertEveryPairJoinedOnce(List<Line> lines, int N)
+        {
+            var points = Enumerable.Range(0, N).Select(i => new System.Drawing.Point(
+                (int)(200 * Math.Cos(i * (2 * Math.PI / N))), -(int)(200 * Math.Sin(i * (2 * Math.PI / N))))).ToList();
+            var pairs = lines.Select(line => Tuple.Create(
+                Math.Min(points.IndexOf(line.a), points.IndexOf(line.b)),
+                Math.Max(points.IndexOf(line.a), points.IndexOf(line.b)))).ToList();
+            Assert.DoesNotContain(pairs, pair => pair.Item1 < 0 || pair.Item1 == pair.Item2);
+            Assert.Equal(N * (N - 1) / 2, pairs.Distinct().Count());
+            Assert.Equal(N * (N - 1) / 2, pairs.Count);
+        }
+
+        [Fact]
+        public void EveryPairIsJoinedOnceOddInOneStrokeEvenWithHalfLessOneMoves()
+        {
+            var drawings = Run(7, 8);
+            AssertEveryPairJoinedOnce(drawings[0].lines, 7);
+            Assert.Equal("Move count: 0", drawings[0].moves);
+            AssertEveryPairJoinedOnce(drawings[1].lines, 8);
+            Assert.Equal("Move count: 3", drawings[1].moves);
         }
     }
 }
