@@ -74,6 +74,7 @@ namespace VstupniTest
             for (int i =0; i<N ;i++){
                 points += ((i+1) + "[" + (pointsX[i]) + "," + (pointsY[i]) +"]\n");
             }
+            Console.Write(points);
 
             //pro vykreslování úhlu v polygonu      
             int J = N*(N-1)/2; 

@@ -53,6 +53,17 @@ namespace VstupniTest
             Assert.Equal("Draw count: 15", drawings[1].draws);
         }
 
+        [Fact]
+        public void StartWritesThePointListOut()
+        {
+            TextWriter stdout = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { Run(4); }
+            finally { Console.SetOut(stdout); }
+            Assert.Equal("1[200,0]\n2[0,200]\n3[-200,0]\n4[0,-200]\n", output.ToString());
+        }
+
         // Each pair of the N points, as the window holds them (y negated), is joined exactly once.
         static void AssertEveryPairJoinedOnce(List<Line> lines, int N)
         {
