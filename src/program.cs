@@ -45,14 +45,16 @@ namespace VstupniTest
             try
             {
                 string line;
-                System.IO.StreamReader file = new System.IO.StreamReader(inputFile);
-                while ((line = file.ReadLine()) != null)
+                using (System.IO.StreamReader file = new System.IO.StreamReader(inputFile))
                 {
-                    // Each line must be a whole number; a parse failure stops reading, keeping
-                    // counts already queued.
-                    numberOfPoints.Enqueue(Int32.Parse(line));
+                    while ((line = file.ReadLine()) != null)
+                    {
+                        // Each line must be a whole number; a parse failure stops reading, keeping
+                        // counts already queued.
+                        numberOfPoints.Enqueue(Int32.Parse(line));
+                    }
+                    file.Close();               
                 }
-                file.Close();               
             }
             catch (Exception e)
             {
