@@ -13,8 +13,8 @@ namespace VstupniTest
             this.a = a;
             this.b = b;
             this.width = width;
-            // A null color falls back to black; an explicit color is unwrapped from the nullable.
-            this.color = color == null ? Color.Black : (Color) color;
+            // A null color falls back to black.
+            this.color = color ?? Color.Black;
         }
     }
 }
