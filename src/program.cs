@@ -53,7 +53,6 @@ namespace VstupniTest
                         // counts already queued.
                         numberOfPoints.Enqueue(Int32.Parse(line));
                     }
-                    file.Close();               
                 }
             }
             catch (Exception e)
